@@ -16,11 +16,12 @@ namespace Tests
             m_Free.Start();
             int m_Port = ((IPEndPoint)m_Free.LocalEndpoint).Port;
             m_Free.Stop();
-            HttpListener m_Server = NetValidateServer.Program.Start("http://127.0.0.1:" + m_Port + "/");
+            string m_Url = "http://127.0.0.1:" + m_Port + "/";
+            HttpListener m_Server = NetValidateServer.Program.Start(m_Url);
             try
             {
                 NetValidate m_Client = new NetValidate();
-                m_Client.Url = "http://127.0.0.1:" + m_Port + "/";
+                m_Client.Url = m_Url;
                 SoapException m_Sync = Assert.Throws<SoapException>(() => m_Client.SoftValidate(11, 22, new byte[] { 1 }));
                 Assert.Contains("a=11, b=22", m_Sync.Message);
                 IAsyncResult m_Result = m_Client.BeginSoftValidate(33, 44, new byte[] { 2 }, null, null);

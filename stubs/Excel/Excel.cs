@@ -35,18 +35,13 @@ namespace Excel
 
     public class Workbooks
     {
-        private List<_Workbook> m_Books = new List<_Workbook>();
-
         public _Workbook Add(object v_Template)
         {
-            _Workbook m_Book = new _Workbook();
-            m_Books.Add(m_Book);
-            return m_Book;
+            return new _Workbook();
         }
 
         public void Close()
         {
-            m_Books.Clear();
         }
     }
 
