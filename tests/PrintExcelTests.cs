@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -27,6 +28,26 @@ namespace Tests
             Assert.Equal("起卸位置\t东\t化验水份\t6%", m_Rows[6]);
             Assert.Equal("\t\t附件磅单\t4张", m_Rows[8]);
             Assert.Equal("验收人: 王       填单人:赵        填单日期:今天", m_Rows[10]);
+        }
+
+        [Fact]
+        public void PrintGrcLeavesTheUsersExcelOpen()
+        {
+            string m_Excel = Path.Combine(Path.GetTempPath(), "Excel");
+            File.Copy("/bin/sleep", m_Excel, true);
+            Process m_User = Process.Start(m_Excel, "30");
+            try
+            {
+                new PrintExcel.printExView().PrintGrc("1", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+                Assert.False(m_User.WaitForExit(500));
+            }
+            finally
+            {
+                if (!m_User.HasExited)
+                {
+                    m_User.Kill();
+                }
+            }
         }
     }
 }

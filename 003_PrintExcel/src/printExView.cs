@@ -9,14 +9,16 @@ namespace PrintExcel
         public printExView()
         { }
 
-        //结束进程
-        private void KillProcess(string processName)
+        //结束进程,v_Keep 中的进程除外
+        private void KillProcess(string processName, Process[] v_Keep)
         {
             Process myproc = new Process();
             try
             {
                 foreach (Process thisproc in Process.GetProcessesByName(processName))
                 {
+                   if (Array.Exists(v_Keep, p => p.Id == thisproc.Id))
+                   { continue; }
                    // CloseMainWindow lets Excel close normally; Kill runs only when it returns
                    // false, such as when there is no main window.
                    if (!thisproc.CloseMainWindow())
@@ -38,6 +40,8 @@ namespace PrintExcel
           string weight, string place, string percent, string quality, string airWeight, string sheetNum,
           string remark, string check, string write, string nowTime)
         {
+            // Excel processes already running are the user's and stay open.
+            Process[] m_UserExcel = Process.GetProcessesByName("Excel");
             Application m_xlApp = new ApplicationClass();
             // The xlWBATWorksheet template gives a workbook with a single sheet, so Worksheets[1]
             // is the slip.
@@ -119,9 +123,8 @@ namespace PrintExcel
 
             m_xlApp.Quit();
 
-            // Ends every process named Excel, including any the user had open, not only the one
-            // started here.
-            KillProcess("Excel");
+            // Ends the Excel process started here; those the user had open before stay.
+            KillProcess("Excel", m_UserExcel);
 
         }
     }
