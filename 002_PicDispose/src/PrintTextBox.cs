@@ -16,9 +16,8 @@ namespace PicDispose
 
         private new PrinterDesign MainObj
         {
-            // The cast goes through object because base.MainObj has no static conversion to
-            // PrinterDesign. It throws at run time if the owning form is another type.
-            get { return (PrinterDesign)(object)base.MainObj; }
+            // The cast throws at run time if the owning form is another type.
+            get { return (PrinterDesign)base.MainObj; }
         }
 
         protected override void ReSetAllSubTemp()

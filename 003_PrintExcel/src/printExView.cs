@@ -12,7 +12,6 @@ namespace PrintExcel
         //结束进程,v_Keep 中的进程除外
         private void KillProcess(string processName, Process[] v_Keep)
         {
-            Process myproc = new Process();
             try
             {
                 foreach (Process thisproc in Process.GetProcessesByName(processName))
