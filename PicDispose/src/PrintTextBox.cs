@@ -8,9 +8,9 @@ namespace PicDispose
 {
     class PrintTextBox : PrinterTextBox
     {
-        public PrintTextBox(Form obj, Control v_ParentBox, string v_EFontName, string v_EName, Color v_EColor, int v_ESize, int v_EStyle,
+        public PrintTextBox(Form v_MainObj, Control v_ParentBox, string v_EFontName, string v_EName, Color v_EColor, int v_ESize, int v_EStyle,
            Point v_EPoint, Size v_EWHsize, int v_EType, int v_EDirection, string v_EText)
-            : base(obj, v_ParentBox, v_EFontName, v_EName, v_EColor, v_ESize, v_EStyle, v_EPoint, v_EWHsize, v_EType, v_EDirection, v_EText)
+            : base(v_MainObj, v_ParentBox, v_EFontName, v_EName, v_EColor, v_ESize, v_EStyle, v_EPoint, v_EWHsize, v_EType, v_EDirection, v_EText)
         {
         }
 

@@ -4,14 +4,14 @@ namespace Printer
 {
     public static class PrintClass
     {
-        public static double Pix2Cm(int pix, int dpi)
+        public static double Pix2Cm(int v_Pix, int v_Dpi)
         {
-            return Math.Round(pix * 2.54 / dpi, 2);
+            return Math.Round(v_Pix * 2.54 / v_Dpi, 2);
         }
 
-        public static int Cm2Pix(double cm, int dpi)
+        public static int Cm2Pix(double v_Cm, int v_Dpi)
         {
-            return (int)Math.Round(cm * dpi / 2.54);
+            return (int)Math.Round(v_Cm * v_Dpi / 2.54);
         }
     }
 }

@@ -12,10 +12,10 @@ namespace Printer
         public int ESize, EStyle, EType, EDirection;
         private Point m_DragStart;
 
-        public PrinterTextBox(Form obj, Control v_ParentBox, string v_EFontName, string v_EName, Color v_EColor, int v_ESize, int v_EStyle,
+        public PrinterTextBox(Form v_MainObj, Control v_ParentBox, string v_EFontName, string v_EName, Color v_EColor, int v_ESize, int v_EStyle,
            Point v_EPoint, Size v_EWHsize, int v_EType, int v_EDirection, string v_EText)
         {
-            MainObj = obj;
+            MainObj = v_MainObj;
             ParentBox = v_ParentBox;
             EName = v_EName;
             EColor = v_EColor;
@@ -29,7 +29,7 @@ namespace Printer
             Location = new Point(ParentBox.Location.X + 1 + v_EPoint.X, ParentBox.Location.Y + 1 + v_EPoint.Y);
             Size = v_EWHsize;
             Text = v_EText;
-            obj.Controls.Add(this);
+            v_MainObj.Controls.Add(this);
             BringToFront();
             MouseDown += OnMouseDown;
             MouseMove += OnMouseMove;
